@@ -12,13 +12,17 @@ namespace Tests
         {
             public string Name;
             public int Score;
+            public int SavedBonus;
+            internal int Bonus;
 
             public void OnBeforeSerialize()
             {
+                SavedBonus = Bonus;
             }
 
             public void OnAfterDeserialize()
             {
+                Bonus = SavedBonus;
             }
         }
 
@@ -35,7 +39,7 @@ namespace Tests
         public void SavedItemsExistAreEncryptedAndLoadBack()
         {
             SaveDataManager manager = Start(new SaveDataSettings { AESkey = "key" });
-            manager.Save("a.sav", new Item { Name = "alice", Score = 1 });
+            manager.Save("a.sav", new Item { Name = "alice", Score = 1, Bonus = 5 });
             manager.Save("b.sav", new Item { Name = "bob", Score = 2 });
 
             Assert.True(manager.Exist("a.sav"));
@@ -43,7 +47,7 @@ namespace Tests
             Assert.DoesNotContain("alice", File.ReadAllText(Path.Combine(Application.persistentDataPath, "a.sav")));
             Item a = manager.Load<Item>("a.sav");
             Item b = manager.Load<Item>("b.sav");
-            Assert.Equal(("alice", 1), (a.Name, a.Score));
+            Assert.Equal(("alice", 1, 5), (a.Name, a.Score, a.Bonus));
             Assert.Equal(("bob", 2), (b.Name, b.Score));
         }
 

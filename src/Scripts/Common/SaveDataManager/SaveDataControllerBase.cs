@@ -38,6 +38,7 @@ namespace Common.SaveDataManagement
             try
             {
                 res = JsonUtility.FromJson<T>(AESCryption.Decrypt(str, setting.AESiv, setting.AESkey));
+                res.OnAfterDeserialize();
             }
             catch (System.Exception e)
             {
@@ -55,6 +56,7 @@ namespace Common.SaveDataManagement
         {
             if (info == null) return "";
 
+            info.OnBeforeSerialize();
             return AESCryption.Encrypt(JsonUtility.ToJson(info), setting.AESiv, setting.AESkey);
         }
     }
