@@ -14,7 +14,7 @@ namespace Common.SaveDataManagement
 
         public override void Save<T>(string fileName, T saveData)
         {
-            string data = Serialize<T>(saveData);
+            string data = Serialize(saveData);
 
             using StreamWriter writer = new StreamWriter(GetFileFullPath(fileName));
             writer.Write(data);
@@ -22,7 +22,7 @@ namespace Common.SaveDataManagement
 
         public override T Load<T>(string fileName)
         {
-            string str = "";
+            string str;
 
             using(StreamReader reader = new StreamReader(GetFileFullPath(fileName)))
             {

@@ -22,7 +22,7 @@ namespace Common.SaveDataManagement
 
         public void Save<T>(string fileName, T saveData) where T : ISaveData
         {
-            _controller.Save<T>(fileName, saveData);
+            _controller.Save(fileName, saveData);
         }
 
         public T Load<T>(string fileName) where T : ISaveData, new()
